@@ -185,7 +185,7 @@ namespace MouseBehaviorSupport {
 namespace ViewModels {
   [Serializable]
   [TestFixture]
-  [RequiresSTA]
+  [Apartment(ApartmentState.STA)]
   [CompilationMapping(SourceConstructFlags.ObjectType)]
   public class TestMouseBehavior {
     [Test]
