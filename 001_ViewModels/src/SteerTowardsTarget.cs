@@ -146,14 +146,20 @@ namespace MouseBehaviorSupport {
         if (trackMouse) {
           FrameworkElement eventTarget = element;
           // Wraps MouseMove as an observable and subscribes the updater, so each move writes the
-          // new position into MousePosition.
-          CommonExtensions.AddToObservable<MouseEventArgs>((IObservable<MouseEventArgs>) RuntimeHelpers.CreateEvent<MouseEventHandler, MouseEventArgs>(new MouseMoveSubscriber(eventTarget), new MouseMoveUnsubscriber(eventTarget), new MouseEventHandlerFactory()), mouseMoveCallback);
+          // new position into MousePosition. The subscription is kept so that false removes it.
+          subscriptions.Add(element, CommonExtensions.SubscribeToObservable<MouseEventArgs>((IObservable<MouseEventArgs>) RuntimeHelpers.CreateEvent<MouseEventHandler, MouseEventArgs>(new MouseMoveSubscriber(eventTarget), new MouseMoveUnsubscriber(eventTarget), new MouseEventHandlerFactory()), mouseMoveCallback));
           return null;
         }
         else {
+          if (subscriptions.TryGetValue(element, out IDisposable subscription)) {
+            subscriptions.Remove(element);
+            subscription.Dispose();
+          }
           return null;
         }
       }
+
+      internal static readonly System.Runtime.CompilerServices.ConditionalWeakTable<FrameworkElement, IDisposable> subscriptions = new System.Runtime.CompilerServices.ConditionalWeakTable<FrameworkElement, IDisposable>();
 
       internal TrackMouseChangedHandler() {}
     }
@@ -202,6 +208,16 @@ namespace ViewModels {
       // The expected value is (0, 0). This matches only if DoMouseMove reports a point at the
       // element's origin, and it coincides with the property's default.
       TopLevelOperators.should<Point, EqualConstraint>(new MouseBehaviorSupport.MouseBehaviorBindings.PointEqualityMatcher(), new Point(0, 0), mousePosition);
+    }
+
+    [Test]
+    public void TrackingStopsWhenSwitchedOff() {
+      MyFrameworkElement element = new MyFrameworkElement();
+      element.SetValue(MouseBehavior.MousePositionProperty, new Point(3, 4));
+      element.SetValue(MouseBehavior.TrackMouseProperty, true);
+      element.SetValue(MouseBehavior.TrackMouseProperty, false);
+      element.DoMouseMove();
+      TopLevelOperators.should<Point, EqualConstraint>(new MouseBehaviorSupport.MouseBehaviorBindings.PointEqualityMatcher(), new Point(3, 4), element.GetValue(MouseBehavior.MousePositionProperty));
     }
   }
 }
