@@ -70,12 +70,11 @@ namespace MouseBehaviorSupport {
       public override Unit Invoke(MouseEventArgs e) {
         // The position is relative to the tracked element, not to the window or screen.
         Point mousePosition = e.GetPosition(element);
-        FrameworkElement element1 = element;
         // Guards against a mouse event arriving before MousePosition has been registered.
         if (Volatile.Read(ref ViewModels.MouseBehavior.InitState) < 1) {
           LanguagePrimitives.IntrinsicFunctions.FailStaticInit();
         }
-        element1.SetValue(ViewModels.MouseBehavior.mousePositionProperty, mousePosition);
+        element.SetValue(ViewModels.MouseBehavior.mousePositionProperty, mousePosition);
         return null;
       }
       internal MousePositionUpdater(FrameworkElement element) {
@@ -144,10 +143,9 @@ namespace MouseBehaviorSupport {
         // NewValue is never null here, because the property is typed bool with default false.
         bool trackMouse = (bool) e.NewValue;
         if (trackMouse) {
-          FrameworkElement eventTarget = element;
           // Wraps MouseMove as an observable and subscribes the updater, so each move writes the
           // new position into MousePosition. The subscription is kept so that false removes it.
-          subscriptions.Add(element, CommonExtensions.SubscribeToObservable<MouseEventArgs>((IObservable<MouseEventArgs>) RuntimeHelpers.CreateEvent<MouseEventHandler, MouseEventArgs>(new MouseMoveSubscriber(eventTarget), new MouseMoveUnsubscriber(eventTarget), new MouseEventHandlerFactory()), mouseMoveCallback));
+          subscriptions.Add(element, CommonExtensions.SubscribeToObservable<MouseEventArgs>(RuntimeHelpers.CreateEvent<MouseEventHandler, MouseEventArgs>(new MouseMoveSubscriber(element), new MouseMoveUnsubscriber(element), new MouseEventHandlerFactory()), mouseMoveCallback));
           return null;
         }
         else {
@@ -196,15 +194,13 @@ namespace ViewModels {
   public class TestMouseBehavior {
     [Test]
     public void TrackingReportsMousePosition() {
-      MyFrameworkElement panel = new MyFrameworkElement();
-      panel.RenderSize = new Size(5, 10);
-      MyFrameworkElement element = panel;
+      MyFrameworkElement element = new MyFrameworkElement();
+      element.RenderSize = new Size(5, 10);
       // Tracking must be switched on before the move. Otherwise no handler is attached and
       // MousePosition keeps its default.
       element.SetValue(MouseBehavior.TrackMouseProperty, true);
       element.DoMouseMove();
-      object currentMousePosition = element.GetValue(MouseBehavior.MousePositionProperty);
-      object mousePosition = currentMousePosition;
+      object mousePosition = element.GetValue(MouseBehavior.MousePositionProperty);
       // The expected value is (0, 0). This matches only if DoMouseMove reports a point at the
       // element's origin, and it coincides with the property's default.
       TopLevelOperators.should<Point, EqualConstraint>(new MouseBehaviorSupport.MouseBehaviorBindings.PointEqualityMatcher(), new Point(0, 0), mousePosition);
